@@ -765,7 +765,7 @@ namespace DPE.Core
                     nlog_exact = 0.025 * Sh_log;
                 }
             }
-            else if ((entree_bat.type_logement == E_type_logement.logement) || (entree_bat.type_logement == E_type_logement.appartement) || (entree_bat.type_logement == E_type_logement.appartement_a_partir_immeuble))
+            else if ((entree_bat.type_logement == E_type_logement.immeuble_collectif) || (entree_bat.type_logement == E_type_logement.appartement) || (entree_bat.type_logement == E_type_logement.appartement_a_partir_immeuble))
             {
                 // For flats, the area is divided per dwelling. Below 10 m² the value is 1, between
                 // 10 and 50 m² it rises linearly to 1.75, and above that it is 0.035 per m².
@@ -818,10 +818,10 @@ namespace DPE.Core
         {
             for (int i = 0; i < installation_collection_ECS.Count; i++)
             {
-                // For an individual system in the "logement" type, Ratio includes Rdim and Becs
+                // For an individual system in an immeuble_collectif, Ratio includes Rdim and Becs
                 // divides it back out, so Becs is the same as in the other branch while Ratio is
                 // Rdim times larger.
-                if ((entree_bat.installation_collection_ECS[i].Is_individuelle == DPE_Oui_Non.oui) && (entree_bat.type_logement == E_type_logement.logement))
+                if ((entree_bat.installation_collection_ECS[i].Is_individuelle == DPE_Oui_Non.oui) && (entree_bat.type_logement == E_type_logement.immeuble_collectif))
                 {
 
                     installation_collection_ECS[i].Ratio = entree_bat.installation_collection_ECS[i].Sh_ecs * installation_collection_ECS[i].Rdim / entree_bat.SH;

@@ -146,7 +146,7 @@ namespace DPE.Core
 
             // With no distribution network, the distribution efficiency is fixed at 1 and the
             // insulation flag is not read.
-            if (entree_emetteur.type_distribution_chauffage == E_type_distribution_chauffage.Pas_de_réseau_de_distribution || entree_emetteur.type_distribution_chauffage == E_type_distribution_chauffage.aucune )
+            if (entree_emetteur.type_distribution_chauffage == E_type_distribution_chauffage.Pas_de_réseau_de_distribution || entree_emetteur.type_distribution_chauffage == E_type_distribution_chauffage.Sans_objet )
                 this.Rd = 1;
             else
                 this.Rd = tab_Rd[(int)this.entree_emetteur.type_distribution_chauffage, (int)this.entree_emetteur.Is_distribution_chauffage_isole - 1];

@@ -157,7 +157,7 @@ namespace DPE.Core
                 // distribution network. With no network or an unknown network, the generators keep
                 // whatever Tfonc values they already had.
                 if (emetteur_collection[i].type_distribution_chauffage != E_type_distribution_chauffage.Pas_de_réseau_de_distribution
-                    && emetteur_collection[i].type_distribution_chauffage != E_type_distribution_chauffage.Inconnue)
+                    && emetteur_collection[i].type_distribution_chauffage != E_type_distribution_chauffage.Sans_objet)
                 {
                     // Network band used as the first table index. A high-temperature network gives
                     // 2. A medium or low-temperature network gives 0 for floor or ceiling emitters
