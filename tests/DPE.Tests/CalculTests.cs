@@ -1,0 +1,108 @@
+using System;
+using System.IO;
+using DPE.DataClasses;
+using Xunit;
+
+namespace DPE.Tests
+{
+    public class CalculTests
+    {
+        private static bool Positif(double valeur)
+        {
+            return double.IsFinite(valeur) && valeur > 0;
+        }
+
+        [Fact]
+        public void Run_calcule_les_deux_occupations_de_la_maison()
+        {
+            APIFacade api = new APIFacade() { projet = Maison.Creer(), Output_path = Directory.CreateTempSubdirectory().FullName + Path.DirectorySeparatorChar };
+
+            api.Run();
+            api.writeSortie();
+
+            Sortie_batiment conventionnel = api.sortie_projet;
+            Assert.True(Positif(conventionnel.Bch) && Positif(conventionnel.Cch) && Positif(conventionnel.Cecs));
+            Assert.True(Positif(conventionnel.Cvent) && Positif(conventionnel.Qaux) && Positif(conventionnel.Caux_dist));
+            Assert.True(Positif(conventionnel.Cout_sortie.cout_total) && Positif(conventionnel.carbone_total));
+            Assert.Equal(0.9 * 1.4 * 1500 * 100 / 1000, conventionnel.Ceclairage, 9);
+            Assert.True(api.sortie_projet_depensier.Bch > conventionnel.Bch);
+            string sortie = File.ReadAllText(api.Output_path + "sortie.xml");
+            Assert.DoesNotContain("NaN", sortie);
+            Assert.DoesNotContain("INF", sortie);
+        }
+
+        [Fact]
+        public void Un_batiment_ancien_prend_la_table_meteo_ancienne()
+        {
+            APIFacade api = new APIFacade() { projet = Maison.Creer() };
+            api.Run();
+            double Bch = api.sortie_projet.Bch;
+
+            api.projet.Is_bat_ancien = DPE_Oui_Non.oui;
+            api.Run();
+
+            Assert.True(Positif(api.sortie_projet.Bch));
+            Assert.NotEqual(Bch, api.sortie_projet.Bch);
+        }
+
+        [Fact]
+        public void La_meteo_refuse_une_altitude_ou_une_anciennete_sans_donnees()
+        {
+            APIFacade api = new APIFacade() { projet = Maison.Creer() };
+            api.projet.altitude = E_altitude.Alt_superieur_800m;
+            Assert.Equal("batiment.zone_climatiquebatiment.altitude", Assert.Throws<ArgumentException>(() => api.Run()).ParamName);
+
+            api.projet.altitude = E_altitude.Alt_0_400m;
+            api.projet.Is_bat_ancien = DPE_Oui_Non.sans_objet;
+            Assert.Equal("batiment.Is_bat_ancien", Assert.Throws<ArgumentException>(() => api.Run()).ParamName);
+        }
+
+        [Fact]
+        public void T_base_depend_de_la_zone_et_de_l_altitude()
+        {
+            meteo Meteo = new meteo();
+
+            Assert.Equal(-11.5, Meteo.T_base(E_zone_climatique.H1b, E_altitude.Alt_400_800m));
+            Assert.Equal(-6.5, Meteo.T_base(E_zone_climatique.H2c, E_altitude.Alt_0_400m));
+            Assert.Equal(-7.5, Meteo.T_base(E_zone_climatique.H3, E_altitude.Alt_superieur_800m));
+        }
+
+        [Fact]
+        public void Un_immeuble_collectif_compte_ses_occupants_par_logement()
+        {
+            APIFacade api = new APIFacade() { projet = Maison.Creer() };
+            api.projet.type_logement = E_type_logement.immeuble_collectif;
+            api.projet.SH = 1400;
+            api.projet.SH_batiment = 1400;
+            api.projet.Nb_logement = 20;
+            api.projet.installation_collection[0].emetteur_collection[0].Sh_chauffee = 1400;
+            api.projet.installation_collection_ECS[0].Sh_ecs = 1400;
+
+            api.Run();
+
+            // 70 m² per dwelling: 0.035 × 70 = 2.45 people, of which 30 % above 1.75 count.
+            Assert.Equal(20 * (1.75 + 0.3 * (2.45 - 1.75)), api.sortie_projet.Nadeq, 9);
+            Assert.True(Positif(api.sortie_projet.Cch) && Positif(api.sortie_projet.Cecs) && Positif(api.sortie_projet.Ctotal));
+        }
+
+        [Fact]
+        public void Photovoltaique_et_climatisation()
+        {
+            APIFacade api = new APIFacade() { projet = Maison.Creer() };
+            api.projet.installation_collection_PV.Add(new photovoltaique() { S_capteur = 20, Orientation_capteur = E_orientation_capteur.Sud, Inclinaison_capteur = E_inclinaison_capteur.trente_degres });
+            api.projet.Is_bat_climatise = DPE_Oui_Non.oui;
+            api.projet.installation_collection_froid.Add(new Installation_froid() { nom = "Climatisation", annee = 2016, energie = energie_generateur.electricité, Sh_fr = 100 });
+
+            api.Run();
+
+            Sortie_batiment sortie = api.sortie_projet;
+            // H1a irradiation over the year is 1573.5 kWh/m², K = 1.07 south at this tilt.
+            Assert.Equal(1.07 * 20 * 0.17 * 1573.5 * 0.86, sortie.Ppv, 6);
+            Assert.True(Positif(sortie.Celec_ac) && sortie.Ctotal_aPV < sortie.Ctotal);
+            // Electric cooling from 2015 in a warm zone: SEER 6.7, EER = 0.95 × SEER.
+            Assert.True(Positif(sortie.Bfr));
+            Assert.Equal(0.9 * sortie.Bfr / (0.95 * 6.7), sortie.Cfr, 9);
+            Assert.True(api.sortie_projet_depensier.Bfr > sortie.Bfr);
+        }
+    }
+}
