@@ -465,6 +465,7 @@ namespace DPE.Core
                 for (int j = 0; j < installation_collection[i].generateur_collection.Count; j++)
                 {
                     installation_collection[i].generateur_collection[j].Cch1 = 0;
+                    installation_collection[i].generateur_collection[j].Qcirc = 0;
 
                     // cper is 0.5 for a generator with neither a sealed flue nor a combustion fan,
                     // and 0.75 otherwise. The same rule is applied again to the hot water

@@ -32,6 +32,18 @@ namespace DPE.Tests
         }
 
         [Fact]
+        public void Les_circulateurs_du_scenario_depensier_suivent_son_besoin()
+        {
+            APIFacade api = new APIFacade() { projet = Maison.Creer() };
+
+            api.Run();
+
+            // One generator without solar share: its circulator energy is proportional to Bch.
+            Sortie_batiment conventionnel = api.sortie_projet, depensier = api.sortie_projet_depensier;
+            Assert.Equal(depensier.Bch / conventionnel.Bch, depensier.Qaux_ch / conventionnel.Qaux_ch, 9);
+        }
+
+        [Fact]
         public void Un_batiment_ancien_prend_la_table_meteo_ancienne()
         {
             APIFacade api = new APIFacade() { projet = Maison.Creer() };
