@@ -1221,15 +1221,6 @@ namespace DPE.Core
                                 sortie_bat.Installation_collection_sortie[i].Cch_charbon += installation_collection[i].generateur_collection[m].Cch1;
                                 break;
                         }
-
-                        // Solar and electric backup are added once per generator, so an
-                        // installation with several non-hybrid generators counts them again for
-                        // each one.
-                        sortie_bat.Installation_collection_sortie[i].Cch_solaire += installation_collection[i].sortie_installation.Cch_solaire;
-                        sortie_bat.Installation_collection_sortie[i].Cch_appoint_elec += installation_collection[i].sortie_installation.Cch_appoint_elec;
-                        Cch_appoint_elec1 += (installation_collection[i].sortie_installation.Cch_appoint_elec) * installation_collection[i].Rdim;
-                        sortie_bat.Installation_collection_sortie[i].Cch1 += installation_collection[i].sortie_installation.Cch_appoint_elec;
-                        Cch_elec_indiv = Cch_elec_indiv + (installation_collection[i].sortie_installation.Cch_appoint_elec) * installation_collection[i].Rdim;
                     }
                     else
                     {
@@ -1280,6 +1271,13 @@ namespace DPE.Core
                 }
 
                 #endregion
+
+                sortie_bat.Installation_collection_sortie[i].Cch_solaire += installation_collection[i].sortie_installation.Cch_solaire;
+                sortie_bat.Installation_collection_sortie[i].Cch_appoint_elec += installation_collection[i].sortie_installation.Cch_appoint_elec;
+                Cch_appoint_elec1 += (installation_collection[i].sortie_installation.Cch_appoint_elec) * installation_collection[i].Rdim;
+                Cch_solaire1 += installation_collection[i].sortie_installation.Cch_solaire * installation_collection[i].Rdim;
+                sortie_bat.Installation_collection_sortie[i].Cch1 += installation_collection[i].sortie_installation.Cch_appoint_elec;
+                Cch_elec_indiv = Cch_elec_indiv + (installation_collection[i].sortie_installation.Cch_appoint_elec) * installation_collection[i].Rdim;
 
                 if (entree_bat.installation_collection[i].Is_individuel == DPE_Oui_Non.oui)
                 {
@@ -1476,8 +1474,8 @@ namespace DPE.Core
             // The electricity primary energy factor is 1.9. All other energies count at 1, so for
             // them primary energy equals final energy.
             double nep_conv_elec = 1.9;
-            // Electric backup is added to heating electricity here, after the per-generator loop.
-            // This is done only once, so it enters each total once.
+            // Electric backup is added to heating electricity here, after the loop over the
+            // installations. This is done only once, so it enters each total once.
             Cch_electricite1 += Cch_appoint_elec1;
             Cch1 = Cch_bois_buches1 + Cch_bois_granules_briquettes1 + Cch_bois_plaquettes_forestieres1 + Cch_bois_plaquettes_industrie1 + Cch_electricite1 + Cch_fioul1 + Cch_gaz1 + Cch_propane1 + Cch_butane1 + Cch_RCU1 + Cch_charbon1;
             Cecs1 = Cecs_bois_buches1 + Cecs_bois_granules_briquettes1 + Cecs_bois_plaquettes_forestieres1 + Cecs_bois_plaquettes_industrie1 + Cecs_electricite1 + Cecs_fioul1 + Cecs_gaz1 + Cecs_propane1 + Cecs_butane1 + Cecs_RCU1 + Cecs_charbon;

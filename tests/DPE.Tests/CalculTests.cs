@@ -98,6 +98,50 @@ namespace DPE.Tests
         }
 
         [Fact]
+        public void La_part_solaire_d_une_installation_est_comptee_une_fois()
+        {
+            APIFacade api = new APIFacade() { projet = Maison.Creer() };
+            installation chauffage = api.projet.installation_collection[0];
+            chauffage.id = id_installation.installation_7;
+            chauffage.Fch = 0.5;
+            chauffage.generateur_collection.Add(new generateur()
+            {
+                nom = "Poele",
+                Is_volume_chauffee = DPE_Oui_Non.oui,
+                annee_installation = 2015,
+                type = E_type_generateur.cuisinières_foyerfermé_poele_buche_insert,
+                energie = energie_generateur.bois,
+                type_combustible_bois = E_type_combustible_bois.bûches,
+                Fonctionnement_ecs = Id_fou_gen.Chauffage_seul,
+                Is_valeur_par_defaut_performance = DPE_Oui_Non.oui,
+                Is_flamme_verte = DPE_Oui_Non.non,
+                Pn = 8,
+            });
+            chauffage.emetteur_collection.Add(new emetteur()
+            {
+                nom = "Poele",
+                annee_installation = 2015,
+                Sh_chauffee = 100,
+                type_emetteur = E_type_emetteur.Emetteur_appoint,
+                Is_individuel = DPE_Oui_Non.oui,
+                type_installation_chauffage = E_type_chauffage.chauffage_divisé,
+                Equipement_intermittence = E_eqpt_intermittence.central_avec_min_temperature,
+                type_emetteur_chauffage = E_type_emetteur_chauffage.Autre_équipement,
+                type_regulation_chauffage = E_type_regulation_chauffage.Poêle_charbon_bois_fioul_GPL,
+                type_distribution_chauffage = E_type_distribution_chauffage.Pas_de_réseau_de_distribution,
+            });
+
+            api.Run();
+
+            // With Fch 0.5 the solar share equals what the two generators supply.
+            Sortie_installation sortie = api.sortie_projet.Installation_collection_sortie[0];
+            double Cch_generateurs = sortie.generateur_collection_sortie[0].Cch + sortie.generateur_collection_sortie[1].Cch;
+            Assert.True(Positif(Cch_generateurs));
+            Assert.Equal(Cch_generateurs, sortie.Cch_solaire, 6);
+            Assert.Equal(sortie.Cch_solaire, api.sortie_projet.Cch_solaire, 6);
+        }
+
+        [Fact]
         public void Photovoltaique_et_climatisation()
         {
             APIFacade api = new APIFacade() { projet = Maison.Creer() };
