@@ -1227,7 +1227,7 @@ namespace DPE.Core
                         if (installation_collection[i].generateur_collection[m].energie == energie_generateur.gaz)
                         {
                             Cch_gaz1 += installation_collection[i].generateur_collection[m].Cch1 * installation_collection[i].Rdim * installation_collection[i].generateur_collection[m].Ich_comb / installation_collection[i].generateur_collection[m].Ich1;
-                            sortie_bat.Installation_collection_sortie[i].Cch_gaz += installation_collection[i].generateur_collection[m].Cch1 * installation_collection[i].Rdim * installation_collection[i].generateur_collection[m].Ich_comb / installation_collection[i].generateur_collection[m].Ich1;
+                            sortie_bat.Installation_collection_sortie[i].Cch_gaz += installation_collection[i].generateur_collection[m].Cch1 * installation_collection[i].generateur_collection[m].Ich_comb / installation_collection[i].generateur_collection[m].Ich1;
                             if (entree_bat.installation_collection[i].Is_individuel == DPE_Oui_Non.oui)
                             {
                                 Cch_gaz_indiv += installation_collection[i].generateur_collection[m].Cch1 * installation_collection[i].Rdim * installation_collection[i].generateur_collection[m].Ich_comb / installation_collection[i].generateur_collection[m].Ich1;
@@ -1241,22 +1241,22 @@ namespace DPE.Core
                         {
                             Cch_fioul1 += installation_collection[i].generateur_collection[m].Cch1 * installation_collection[i].Rdim * installation_collection[i].generateur_collection[m].Ich_comb / installation_collection[i].generateur_collection[m].Ich1;
                             Cch_fioul += installation_collection[i].generateur_collection[m].Cch1 * installation_collection[i].Rdim * installation_collection[i].generateur_collection[m].Ich_comb / installation_collection[i].generateur_collection[m].Ich1;
-                            sortie_bat.Installation_collection_sortie[i].Cch_fioul += installation_collection[i].generateur_collection[m].Cch1 * installation_collection[i].Rdim * installation_collection[i].generateur_collection[m].Ich_comb / installation_collection[i].generateur_collection[m].Ich1;
+                            sortie_bat.Installation_collection_sortie[i].Cch_fioul += installation_collection[i].generateur_collection[m].Cch1 * installation_collection[i].generateur_collection[m].Ich_comb / installation_collection[i].generateur_collection[m].Ich1;
                         }
                         if (installation_collection[i].generateur_collection[m].energie == energie_generateur.butane)
                         {
                             Cch_butane1 += installation_collection[i].generateur_collection[m].Cch1 * installation_collection[i].Rdim * installation_collection[i].generateur_collection[m].Ich_comb / installation_collection[i].generateur_collection[m].Ich1;
                             Cch_butane += installation_collection[i].generateur_collection[m].Cch1 * installation_collection[i].Rdim * installation_collection[i].generateur_collection[m].Ich_comb / installation_collection[i].generateur_collection[m].Ich1;
-                            sortie_bat.Installation_collection_sortie[i].Cch_butane += installation_collection[i].generateur_collection[m].Cch1 * installation_collection[i].Rdim * installation_collection[i].generateur_collection[m].Ich_comb / installation_collection[i].generateur_collection[m].Ich1;
+                            sortie_bat.Installation_collection_sortie[i].Cch_butane += installation_collection[i].generateur_collection[m].Cch1 * installation_collection[i].generateur_collection[m].Ich_comb / installation_collection[i].generateur_collection[m].Ich1;
                         }
                         if (installation_collection[i].generateur_collection[m].energie == energie_generateur.propane)
                         {
                             Cch_propane1 += installation_collection[i].generateur_collection[m].Cch1 * installation_collection[i].Rdim * installation_collection[i].generateur_collection[m].Ich_comb / installation_collection[i].generateur_collection[m].Ich1;
                             Cch_propane += installation_collection[i].generateur_collection[m].Cch1 * installation_collection[i].Rdim * installation_collection[i].generateur_collection[m].Ich_comb / installation_collection[i].generateur_collection[m].Ich1;
-                            sortie_bat.Installation_collection_sortie[i].Cch_propane += installation_collection[i].generateur_collection[m].Cch1 * installation_collection[i].Rdim * installation_collection[i].generateur_collection[m].Ich_comb / installation_collection[i].generateur_collection[m].Ich1;
+                            sortie_bat.Installation_collection_sortie[i].Cch_propane += installation_collection[i].generateur_collection[m].Cch1 * installation_collection[i].generateur_collection[m].Ich_comb / installation_collection[i].generateur_collection[m].Ich1;
                         }
                         Cch_electricite1 += installation_collection[i].generateur_collection[m].Cch1 * installation_collection[i].Rdim * installation_collection[i].generateur_collection[m].Ich_hybride / installation_collection[i].generateur_collection[m].Ich1;
-                        sortie_bat.Installation_collection_sortie[i].Cch_electricite += installation_collection[i].generateur_collection[m].Cch1 * installation_collection[i].Rdim * installation_collection[i].generateur_collection[m].Ich_hybride / installation_collection[i].generateur_collection[m].Ich1;
+                        sortie_bat.Installation_collection_sortie[i].Cch_electricite += installation_collection[i].generateur_collection[m].Cch1 * installation_collection[i].generateur_collection[m].Ich_hybride / installation_collection[i].generateur_collection[m].Ich1;
                         if (entree_bat.installation_collection[i].Is_individuel == DPE_Oui_Non.oui)
                         {
                             Cch_elec_indiv += installation_collection[i].generateur_collection[m].Cch1 * installation_collection[i].Rdim * installation_collection[i].generateur_collection[m].Ich_hybride / installation_collection[i].generateur_collection[m].Ich1;
@@ -1869,6 +1869,7 @@ namespace DPE.Core
         private void CTchx()
         {
             Cdimref = 0;
+            Nbre_gen = 0;
             double T_base = Meteo.T_base(entree_bat.zone_climatique, entree_bat.altitude);
             // Name_gen keeps up to 99 generator names. A generator whose name has been seen before
             // is marked multi_inst.
@@ -1912,7 +1913,7 @@ namespace DPE.Core
                     }
                     k += 1;
 
-                    if (((installation_collection[i].generateur_collection[j].type != E_type_generateur.chaudière) || (installation_collection[i].generateur_collection[j].type != E_type_generateur.chaudière_bois) || (installation_collection[i].generateur_collection[j].type != E_type_generateur.générateur_air_chaud_standard) || (installation_collection[i].generateur_collection[j].type != E_type_generateur.radiateurs_gaz)) || ((installation_collection[i].generateur_collection[j].type != E_type_generateur.hybride) && (installation_collection[i].generateur_collection[j].multi_inst == false)))
+                    if (((installation_collection[i].generateur_collection[j].type != E_type_generateur.chaudière) && (installation_collection[i].generateur_collection[j].type != E_type_generateur.chaudière_bois) && (installation_collection[i].generateur_collection[j].type != E_type_generateur.générateur_air_chaud_standard) && (installation_collection[i].generateur_collection[j].type != E_type_generateur.radiateurs_gaz)) || ((installation_collection[i].generateur_collection[j].type != E_type_generateur.hybride) && (installation_collection[i].generateur_collection[j].multi_inst == false)))
                     {
                         // Cdimref adds Pn × Rdim in W over GV × (setpoint − base temperature). For
                         // example, 10 kW, GV 200 and 19 − (−7) = 26 K give 10000 / 5200 ≈ 1.92.

@@ -197,12 +197,12 @@ namespace DPE.Core
             // The guard avoids dividing by a zero individual total.
             if (conso_elec_indiv != 0.0)
             {
+                // Collective cooling, ventilation and auxiliaries are added to their individual
+                // counterparts and priced in these individual fields.
                 this.cout_elec_indiv_ch = cout_elec_indiv * conso_elec_indiv_ch / conso_elec_indiv;
                 this.cout_elec_indiv_ecs = cout_elec_indiv * conso_elec_indiv_ecs / conso_elec_indiv;
-                this.cout_elec_indiv_fr = cout_elec_indiv * conso_elec_indiv_fr / conso_elec_indiv;
+                this.cout_elec_indiv_fr = cout_elec_indiv * (conso_elec_indiv_fr + conso_elec_coll_fr) / conso_elec_indiv;
                 this.cout_elec_ecl = cout_elec_indiv * conso_elec_ecl / conso_elec_indiv;
-                // Collective ventilation and auxiliaries are added to their individual
-                // counterparts and priced in these individual fields.
                 this.cout_elec_indiv_vent = cout_elec_indiv * (conso_elec_indiv_vent + conso_elec_coll_vent) / conso_elec_indiv;
                 this.cout_elec_indiv_aux_dist_ch = cout_elec_indiv * (conso_elec_indiv_aux_dist_ch + conso_elec_coll_aux_dist_ch) / conso_elec_indiv;
                 this.cout_elec_indiv_aux_gen_ch = cout_elec_indiv * (conso_elec_indiv_aux_gen_ch + conso_elec_coll_aux_gen_ch) / conso_elec_indiv;

@@ -550,8 +550,8 @@ namespace DPE.Core
                     switch (entree_generateur.type)
                     {
                         case E_type_generateur.chaudière:
-                            // Butane is grouped with gas here but not in the hybrid case below,
-                            // where it falls to the fuel-oil defaults.
+                            // Butane and propane take the gas defaults, here and in the hybrid
+                            // case below.
                             if (entree_generateur.energie == energie_generateur.gaz || entree_generateur.energie == energie_generateur.propane || entree_generateur.energie == energie_generateur.butane)
                             {
                                 Rpn_chaudieregaz();
@@ -571,7 +571,7 @@ namespace DPE.Core
                             break;
 
                         case E_type_generateur.hybride:
-                            if (entree_generateur.energie == energie_generateur.gaz || entree_generateur.energie == energie_generateur.propane)
+                            if (entree_generateur.energie == energie_generateur.gaz || entree_generateur.energie == energie_generateur.propane || entree_generateur.energie == energie_generateur.butane)
                                 Rpn_chaudieregaz();
                             else
                                 Rpn_chaudierefioul();

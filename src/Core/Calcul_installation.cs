@@ -508,6 +508,7 @@ namespace DPE.Core
                         ((generateur_collection[1].Ich1 * Bch1 * emetteur_collection[e].INT1 * 0.1) / (emetteur_collection[e].Re * emetteur_collection[e].Rd * emetteur_collection[e].Rr));
                 }
             }
+            Rat_nrj_fourni = 0.9;
             generateur_collection[0].C_circulateur(generateur_collection[0].Part_Efchauf * Bch1 * 0.9);
             generateur_collection[1].C_circulateur(generateur_collection[1].Part_Efchauf * Bch1 * 0.1);
         }
@@ -773,6 +774,7 @@ namespace DPE.Core
                     (((generateur_collection[0].Ich1 * Bch1 * emetteur_collection[e].INT1 * 0.4)
                     / (emetteur_collection[e].Re * emetteur_collection[e].Rd * emetteur_collection[e].Rr)));
             }
+            Rat_nrj_fourni = 0.6;
         }
         /// <summary>
         /// Calcul du Cch pour l'installation 11

@@ -142,6 +142,59 @@ namespace DPE.Tests
         }
 
         [Fact]
+        public void Un_generateur_commun_a_deux_installations_compte_une_fois_dans_Cdimref()
+        {
+            APIFacade api = new APIFacade() { projet = Maison.Creer() };
+            api.Run();
+            double Cdimref = api.sortie_projet.Debug_sortie.Cdimref;
+
+            // The same boiler, by name, heats a second installation: each one covers 50 m².
+            installation etage = Maison.Creer().installation_collection[0];
+            etage.nom = "Etage";
+            etage.emetteur_collection[0].Sh_chauffee = 50;
+            api.projet.installation_collection[0].emetteur_collection[0].Sh_chauffee = 50;
+            api.projet.installation_collection.Add(etage);
+            api.Run();
+
+            Assert.True(Positif(Cdimref));
+            Assert.Equal(Cdimref, api.sortie_projet.Debug_sortie.Cdimref, 9);
+        }
+
+        [Theory]
+        [InlineData(id_installation.installation_4, 0.9)]
+        [InlineData(id_installation.installation_11, 0.6)]
+        public void Les_auxiliaires_de_distribution_suivent_la_part_des_generateurs(id_installation id, double part)
+        {
+            // 400 m², so that the pump power stays above its floor of 30 W.
+            APIFacade api = new APIFacade() { projet = Maison.Creer() };
+            api.projet.SH = api.projet.SH_batiment = 400;
+            api.projet.enveloppe.dp_mur = 240;
+            api.projet.enveloppe.dp_plafond = 160;
+            api.projet.enveloppe.dp_baies = 140;
+            installation chauffage = api.projet.installation_collection[0];
+            chauffage.emetteur_collection[0].Sh_chauffee = 400;
+            api.Run();
+            double Caux_dist_ch = api.sortie_projet.Installation_collection_sortie[0].Caux_dist_ch;
+
+            // A second, electric generator for the layouts that split the need between two.
+            chauffage.id = id;
+            chauffage.generateur_collection.Add(new generateur()
+            {
+                nom = "Seche-serviettes",
+                Is_volume_chauffee = DPE_Oui_Non.oui,
+                annee_installation = 2015,
+                type = E_type_generateur.EJ_direct,
+                energie = energie_generateur.electricité,
+                Fonctionnement_ecs = Id_fou_gen.Chauffage_seul,
+                Pn = 1,
+            });
+            api.Run();
+
+            // The pump power goes as (GV × ΔT × part)^0.676.
+            Assert.Equal(Caux_dist_ch * Math.Pow(part, 0.676), api.sortie_projet.Installation_collection_sortie[0].Caux_dist_ch, 6);
+        }
+
+        [Fact]
         public void Photovoltaique_et_climatisation()
         {
             APIFacade api = new APIFacade() { projet = Maison.Creer() };
