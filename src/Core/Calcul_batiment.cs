@@ -289,8 +289,8 @@ namespace DPE.Core
 
 
             // For an older building, the older weather table is used, except for the tefs column
-            // and columns 10 to 17, which always come from the standard table. The first
-            // assignment in the loop is overwritten in every case.
+            // and the columns from nref_26 to textmoy_clim_26, which always come from the standard
+            // table.
             if (entree_bat.Is_bat_ancien == DPE_Oui_Non.non)
             {
                 // Month indices run from 1 to 12. Index 0 of every monthly array is left unused.
@@ -308,8 +308,7 @@ namespace DPE.Core
                 {
                     for (int j = 0; j < 18; j++)
                     {
-                        _meteo[i, j] = Meteo.meteo_tab_ancien[i, (int)entree_bat.zone_climatique, (int)entree_bat.altitude, j];
-                        if (((meteo.Liste_tab_meteo)j == meteo.Liste_tab_meteo.tefs) || ((j >= 10) && (j <= 17)))
+                        if (((meteo.Liste_tab_meteo)j == meteo.Liste_tab_meteo.tefs) || ((j >= (int)meteo.Liste_tab_meteo.nref_26) && (j <= (int)meteo.Liste_tab_meteo.textmoy_clim_26)))
                         {
                             _meteo[i, j] = Meteo.meteo_tab[i, (int)entree_bat.zone_climatique, (int)entree_bat.altitude, j];
                         }
@@ -325,22 +324,21 @@ namespace DPE.Core
                 throw new System.ArgumentException("L'ancienneté du bâti n'a pas été défini.", "batiment.Is_bat_ancien");
             }
 
-            // Conventional occupancy reads columns 2 and 3 for heating and columns 11, 13, 14 and
-            // 15 for cooling. It uses 56 L per day, a 19 °C heating setpoint and a 28 °C cooling
-            // setpoint. High-use occupancy reads columns 7, 9, 10, 12, 16 and 17 and uses 79 L, 21
-            // °C and 26 °C.
+            // Conventional occupancy reads the 19 °C heating columns and the 28 °C cooling
+            // columns. It uses 56 L per day, a 19 °C heating setpoint and a 28 °C cooling setpoint.
+            // High-use occupancy reads the 21 °C and 26 °C columns and uses 79 L, 21 °C and 26 °C.
             if (Is_calcul_depensier == DPE_Oui_Non.non)
             {
                 for (int i = 1; i < 13; i++)
                 {
-                    Nref[i] = _meteo[i, 2];
-                    DH_ref[i] = _meteo[i, 3];
-                    Nref_clim[i] = _meteo[i, 11];
-                    DH_ref_clim[i] = _meteo[i, 13];
-                    E_clim[i] = _meteo[i, 14];
-                    T_clim[i] = _meteo[i, 15];
-                    DH_14[i] = _meteo[i, 4];
-                    T_ext[i] = _meteo[i, 0];
+                    Nref[i] = _meteo[i, (int)meteo.Liste_tab_meteo.nref_19];
+                    DH_ref[i] = _meteo[i, (int)meteo.Liste_tab_meteo.dh_19];
+                    Nref_clim[i] = _meteo[i, (int)meteo.Liste_tab_meteo.nref_28];
+                    DH_ref_clim[i] = _meteo[i, (int)meteo.Liste_tab_meteo.dh_28];
+                    E_clim[i] = _meteo[i, (int)meteo.Liste_tab_meteo.ensoleillement_clim];
+                    T_clim[i] = _meteo[i, (int)meteo.Liste_tab_meteo.textmoy_clim];
+                    DH_14[i] = _meteo[i, (int)meteo.Liste_tab_meteo.dh_14];
+                    T_ext[i] = _meteo[i, (int)meteo.Liste_tab_meteo.t_ext];
                 }
                 B_ecs_jour = 56;
                 T_cons_ch = 19;
@@ -350,14 +348,14 @@ namespace DPE.Core
             {
                 for (int i = 1; i < 13; i++)
                 {
-                    Nref[i] = _meteo[i, 7];
-                    DH_ref[i] = _meteo[i, 9];
-                    Nref_clim[i] = _meteo[i, 10];
-                    DH_ref_clim[i] = _meteo[i, 12];
-                    E_clim[i] = _meteo[i, 16];
-                    T_clim[i] = _meteo[i, 17];
-                    DH_14[i] = _meteo[i, 4];
-                    T_ext[i] = _meteo[i, 0];
+                    Nref[i] = _meteo[i, (int)meteo.Liste_tab_meteo.nref_21];
+                    DH_ref[i] = _meteo[i, (int)meteo.Liste_tab_meteo.dh_21];
+                    Nref_clim[i] = _meteo[i, (int)meteo.Liste_tab_meteo.nref_26];
+                    DH_ref_clim[i] = _meteo[i, (int)meteo.Liste_tab_meteo.dh_26];
+                    E_clim[i] = _meteo[i, (int)meteo.Liste_tab_meteo.ensoleillement_clim_26];
+                    T_clim[i] = _meteo[i, (int)meteo.Liste_tab_meteo.textmoy_clim_26];
+                    DH_14[i] = _meteo[i, (int)meteo.Liste_tab_meteo.dh_14];
+                    T_ext[i] = _meteo[i, (int)meteo.Liste_tab_meteo.t_ext];
                 }
                 B_ecs_jour = 79;
                 T_cons_ch = 21;
@@ -530,13 +528,13 @@ namespace DPE.Core
                 // For example, SH 80 and N_adeq 2 give 281.6 + 141.4 ≈ 423 W. N_adeq comes from
                 // Calcul_Becs, so that method must run first.
                 Ai_mensuel[(int)mois] = 3.52d * entree_bat.SH + 0.7857142857142857 * N_adeq * 90d;
-                // Solar gains: collection surface times the month's irradiation (column 1), times
-                // 1000 to move from kWh to Wh.
-                As_mensuel[(int)mois] = entree_bat.enveloppe.Sse_mensuel[(int)mois] * _meteo[(int)mois, 1] * 1000; //W/m
+                // Solar gains: collection surface times the month's irradiation, times 1000 to
+                // move from kWh to Wh.
+                As_mensuel[(int)mois] = entree_bat.enveloppe.Sse_mensuel[(int)mois] * _meteo[(int)mois, (int)meteo.Liste_tab_meteo.ensoleillement] * 1000; //W/m
 
                 // -999 marks a month with no heating data in the weather table. Such a month gets
                 // zero need and is left out of every weighted average below.
-                if (_meteo[(int)mois, 0] != -999)
+                if (_meteo[(int)mois, (int)meteo.Liste_tab_meteo.t_ext] != -999)
                 {
                     // Converts the gain power into Wh for the month by multiplying by the
                     // reference heating hours.
@@ -810,7 +808,7 @@ namespace DPE.Core
             {
                 // Need in Wh = 1.163 Wh/(L·K) × occupants × L/day × (40 °C − cold water
                 // temperature) × days. For example, 2 × 56 L × 30 K × 30 days ≈ 117 kWh.
-                Becs1_mensuel[(int)mois] = 1.163d * N_adeq * B_ecs_jour * (40 - _meteo[(int)mois, 5]) * Meteo.Ni[(int)mois];
+                Becs1_mensuel[(int)mois] = 1.163d * N_adeq * B_ecs_jour * (40 - _meteo[(int)mois, (int)meteo.Liste_tab_meteo.tefs]) * Meteo.Ni[(int)mois];
                 Becs1_mensuel[(int)mois] = Becs1_mensuel[(int)mois];
                 Becs1 += Becs1_mensuel[(int)mois] / 1000;
             }
@@ -984,22 +982,22 @@ namespace DPE.Core
             {
                 // The weather detail always reports both occupancy columns, whichever run produced
                 // this output.
-                sortie_bat.Debug_sortie.Text[(int)mois] = _meteo[(int)mois, 0];
-                sortie_bat.Debug_sortie.E[(int)mois] = _meteo[(int)mois, 1];
-                sortie_bat.Debug_sortie.NRef19[(int)mois] = _meteo[(int)mois, 2];
-                sortie_bat.Debug_sortie.DH19[(int)mois] = _meteo[(int)mois, 3];
-                sortie_bat.Debug_sortie.DH14[(int)mois] = _meteo[(int)mois, 4];
-                sortie_bat.Debug_sortie.NRef21[(int)mois] = _meteo[(int)mois, 7];
-                sortie_bat.Debug_sortie.DH21[(int)mois] = _meteo[(int)mois, 9];
-                sortie_bat.Debug_sortie.Text_clim26[(int)mois] = _meteo[(int)mois, 17];
-                sortie_bat.Debug_sortie.Text_clim28[(int)mois] = _meteo[(int)mois, 15];
-                sortie_bat.Debug_sortie.E_fr26[(int)mois] = _meteo[(int)mois, 16];
-                sortie_bat.Debug_sortie.E_fr28[(int)mois] = _meteo[(int)mois, 14];
-                sortie_bat.Debug_sortie.DH26[(int)mois] = _meteo[(int)mois, 12];
-                sortie_bat.Debug_sortie.DH28[(int)mois] = _meteo[(int)mois, 13];
-                sortie_bat.Debug_sortie.NRef26[(int)mois] = _meteo[(int)mois, 10];
-                sortie_bat.Debug_sortie.NRef28[(int)mois] = _meteo[(int)mois, 11];
-                sortie_bat.Debug_sortie.Tefs[(int)mois] = _meteo[(int)mois, 5];
+                sortie_bat.Debug_sortie.Text[(int)mois] = _meteo[(int)mois, (int)meteo.Liste_tab_meteo.t_ext];
+                sortie_bat.Debug_sortie.E[(int)mois] = _meteo[(int)mois, (int)meteo.Liste_tab_meteo.ensoleillement];
+                sortie_bat.Debug_sortie.NRef19[(int)mois] = _meteo[(int)mois, (int)meteo.Liste_tab_meteo.nref_19];
+                sortie_bat.Debug_sortie.DH19[(int)mois] = _meteo[(int)mois, (int)meteo.Liste_tab_meteo.dh_19];
+                sortie_bat.Debug_sortie.DH14[(int)mois] = _meteo[(int)mois, (int)meteo.Liste_tab_meteo.dh_14];
+                sortie_bat.Debug_sortie.NRef21[(int)mois] = _meteo[(int)mois, (int)meteo.Liste_tab_meteo.nref_21];
+                sortie_bat.Debug_sortie.DH21[(int)mois] = _meteo[(int)mois, (int)meteo.Liste_tab_meteo.dh_21];
+                sortie_bat.Debug_sortie.Text_clim26[(int)mois] = _meteo[(int)mois, (int)meteo.Liste_tab_meteo.textmoy_clim_26];
+                sortie_bat.Debug_sortie.Text_clim28[(int)mois] = _meteo[(int)mois, (int)meteo.Liste_tab_meteo.textmoy_clim];
+                sortie_bat.Debug_sortie.E_fr26[(int)mois] = _meteo[(int)mois, (int)meteo.Liste_tab_meteo.ensoleillement_clim_26];
+                sortie_bat.Debug_sortie.E_fr28[(int)mois] = _meteo[(int)mois, (int)meteo.Liste_tab_meteo.ensoleillement_clim];
+                sortie_bat.Debug_sortie.DH26[(int)mois] = _meteo[(int)mois, (int)meteo.Liste_tab_meteo.dh_26];
+                sortie_bat.Debug_sortie.DH28[(int)mois] = _meteo[(int)mois, (int)meteo.Liste_tab_meteo.dh_28];
+                sortie_bat.Debug_sortie.NRef26[(int)mois] = _meteo[(int)mois, (int)meteo.Liste_tab_meteo.nref_26];
+                sortie_bat.Debug_sortie.NRef28[(int)mois] = _meteo[(int)mois, (int)meteo.Liste_tab_meteo.nref_28];
+                sortie_bat.Debug_sortie.Tefs[(int)mois] = _meteo[(int)mois, (int)meteo.Liste_tab_meteo.tefs];
             }
 
 
