@@ -453,8 +453,8 @@ namespace DPE.Core
 
             // coef_p is the loss coefficient per m³ of heated volume. For example, GV 200 W/K with
             // hsp 2.5 m and SH 80 m² gives 200 / 200 = 1.0 W/(m³·K).
-            double surf_0m2 = entree_bat.enveloppe.hsp * entree_bat.SH;
-            double coef_p = GV1 / surf_0m2;
+            double volume_chauffe = entree_bat.enveloppe.hsp * entree_bat.SH;
+            double coef_p = GV1 / volume_chauffe;
 
             for (int i = 0; i < entree_bat.installation_collection.Count; i++)
             {
@@ -539,14 +539,14 @@ namespace DPE.Core
                     // Converts the gain power into Wh for the month by multiplying by the
                     // reference heating hours.
                     Ai_mensuel[(int)mois] *= Nref[(int)mois];
-                    double K10_mois = Nref[(int)mois];
+                    double Nref_mois = Nref[(int)mois];
                     double DH_mois = DH_ref[(int)mois];
 
                     GV1_mensuel[(int)mois] = GV1;
                     F1_mensuel[(int)mois] = F(mois);
                     // Recovered hot water losses scale with the heating hours, because the
                     // per-hour recovery terms are constant through the year.
-                    double T1 = K10_mois * (ecs_recup_stockage + ecs_recup_distri);
+                    double T1 = Nref_mois * (ecs_recup_stockage + ecs_recup_distri);
                     // BV is the loss coefficient left after free gains. The heating need before
                     // recovery is BV times degree-hours, converted to kWh on the next line for the
                     // generator loss call.
@@ -566,7 +566,7 @@ namespace DPE.Core
                             // combined generator is counted once.
                             if (installation_collection[i].generateur_collection[m].Fonctionnement_ecs != Id_fou_gen.ECS_seul)
                             {
-                                P1 += installation_collection[i].generateur_collection[m].Q_gen_rec(K10_mois, Bch_hp_mensuel[(int)mois]) * installation_collection[i].Rdim;
+                                P1 += installation_collection[i].generateur_collection[m].Q_gen_rec(Nref_mois, Bch_hp_mensuel[(int)mois]) * installation_collection[i].Rdim;
                             }
                         }
                     }
@@ -576,22 +576,22 @@ namespace DPE.Core
                         {
                             if (installation_collection_ECS[i].generateur_collection[m].Fonctionnement_ecs == Id_fou_gen.ECS_seul)
                             {
-                                P1 += installation_collection_ECS[i].generateur_collection[m].Q_gen_rec(K10_mois, Bch_hp_mensuel[(int)mois]) * installation_collection_ECS[i].Rdim;
+                                P1 += installation_collection_ECS[i].generateur_collection[m].Q_gen_rec(Nref_mois, Bch_hp_mensuel[(int)mois]) * installation_collection_ECS[i].Rdim;
                             }
                         }
                     }
                     pertes_gen_ch_recup += P1;
-                    pertes_dist_ecs_recup += K10_mois * ecs_recup_distri;
-                    pertes_stockage_ecs_recup += K10_mois * ecs_recup_stockage;
+                    pertes_dist_ecs_recup += Nref_mois * ecs_recup_distri;
+                    pertes_stockage_ecs_recup += Nref_mois * ecs_recup_stockage;
 
                     Bch1_mensuel[(int)mois] = BV1_mensuel[(int)mois] * DH_mois;
                     // BV1 is averaged with weight Nref and divided by N_ref_annuel after the loop.
-                    BV1 += BV1_mensuel[(int)mois] * K10_mois;
+                    BV1 += BV1_mensuel[(int)mois] * Nref_mois;
                     Bch1_mensuel[(int)mois] -= (T1 + P1);
                     // Recovered losses can exceed the raw need in mild months, so the monthly need
                     // is floored at zero rather than allowed to go negative.
                     Bch1_mensuel[(int)mois] = Math.Max(Bch1_mensuel[(int)mois], 0);
-                    N_ref_annuel += K10_mois;
+                    N_ref_annuel += Nref_mois;
                 }
                 else
                 {
@@ -643,8 +643,8 @@ namespace DPE.Core
 
 
             double Itherm;
-            // Inertia class 0 takes 110 kJ/(m²·K), medium takes 165 and any other class takes 260.
-            if ((int)entree_bat.enveloppe.inertie == 0)
+            // Light inertia takes 110 kJ/(m²·K), medium takes 165 and any other class takes 260.
+            if (entree_bat.enveloppe.inertie == E_Inertie.Inertie_légère)
             {
                 Itherm = 110000 * entree_bat.SH;
             }
@@ -672,17 +672,15 @@ namespace DPE.Core
                     Ai_mensuel_clim[(int)mois] = 3.52d * entree_bat.SH + 0.7857142857142857 * N_adeq * 90d;
                     As_mensuel_clim[(int)mois] = entree_bat.enveloppe.Sse_mensuel[(int)mois] * E_clim[(int)mois] * 1000; //W/m
 
-                    double E21 = Nref_clim[(int)mois];
-                    // Despite its name, DH1 holds the month's mean outdoor temperature for
-                    // cooling, not degree-hours.
-                    double DH1 = T_clim[(int)mois];
+                    double Nref_clim_mois = Nref_clim[(int)mois];
+                    double T_clim_mois = T_clim[(int)mois];
 
-                    Ai_mensuel_clim[(int)mois] *= E21;
+                    Ai_mensuel_clim[(int)mois] *= Nref_clim_mois;
 
                     GV1_mensuel[(int)mois] = GV1;
                     // X_clim is the ratio of gains to losses toward the cooling setpoint. Below
                     // 0.5, the month is treated as having no cooling need.
-                    X_clim = (Ai_mensuel_clim[(int)mois] + As_mensuel_clim[(int)mois]) / (GV1_mensuel[(int)mois] * (DH1 - T_cons_fr) * E21);
+                    X_clim = (Ai_mensuel_clim[(int)mois] + As_mensuel_clim[(int)mois]) / (GV1_mensuel[(int)mois] * (T_clim_mois - T_cons_fr) * Nref_clim_mois);
 
                     As_fr += As_mensuel_clim[(int)mois];
                     Ai_fr += Ai_mensuel_clim[(int)mois];
@@ -711,7 +709,7 @@ namespace DPE.Core
                         // Cooling need in kWh is gains minus the part of the losses that is used.
                         // It is not floored at zero.
                         Bfr1_mensuel[(int)mois] = (Ai_mensuel_clim[(int)mois] + As_mensuel_clim[(int)mois]) / 1000;
-                        Bfr1_mensuel[(int)mois] -= C1 * GV1 * (T_cons_fr - DH1) * E21 / 1000;
+                        Bfr1_mensuel[(int)mois] -= C1 * GV1 * (T_cons_fr - T_clim_mois) * Nref_clim_mois / 1000;
                     }
                 }
                 else
@@ -809,7 +807,6 @@ namespace DPE.Core
                 // Need in Wh = 1.163 Wh/(L·K) × occupants × L/day × (40 °C − cold water
                 // temperature) × days. For example, 2 × 56 L × 30 K × 30 days ≈ 117 kWh.
                 Becs1_mensuel[(int)mois] = 1.163d * N_adeq * B_ecs_jour * (40 - _meteo[(int)mois, (int)meteo.Liste_tab_meteo.tefs]) * Meteo.Ni[(int)mois];
-                Becs1_mensuel[(int)mois] = Becs1_mensuel[(int)mois];
                 Becs1 += Becs1_mensuel[(int)mois] / 1000;
             }
         }
@@ -1022,7 +1019,7 @@ namespace DPE.Core
             #endregion
             #region initialisation résultats
 
-            double Cch_fioul, Cch_RCU, Cch_propane, Cch_butane, Cch_charbon, Cch_bois_glp, Cch_bois_autres, Cch_gaz_coll, Cch_gaz_indiv, Cecs_fioul, Cecs_RCU, Cfr_rcu, Cecs_charbon, Cecs_propane, Cecs_butane, Cecs_bois_glp, Cecs_bois_autres, Cecs_gaz_coll, Cecs_gaz_indiv, Cch_elec_coll, Cecs_elec_coll, Cfr_elec_coll, Cvent_coll, Caux_dist_coll_ch, Caux_dist_coll_ecs, Qcirc_coll, Qcirc_coll_ecs, Cch_elec_indiv, Cecs_elec_indiv, Cfr_elec_indiv, Cvent_indiv, Caux_dist_indiv_ch, Caux_dist_indiv_ecs, Qcirc_indiv, Qcirc_indiv_ecs, Ceclairage, sortie_adc_m2;
+            double Cch_fioul, Cch_RCU, Cch_propane, Cch_butane, Cch_charbon, Cch_bois_glp, Cch_bois_autres, Cch_gaz_coll, Cch_gaz_indiv, Cecs_fioul, Cecs_RCU, Cfr_rcu, Cecs_charbon, Cecs_propane, Cecs_butane, Cecs_bois_glp, Cecs_bois_autres, Cecs_gaz_coll, Cecs_gaz_indiv, Cch_elec_coll, Cecs_elec_coll, Cfr_elec_coll, Cvent_coll, Caux_dist_coll_ch, Caux_dist_coll_ecs, Qcirc_coll, Qcirc_coll_ecs, Cch_elec_indiv, Cecs_elec_indiv, Cfr_elec_indiv, Cvent_indiv, Caux_dist_indiv_ch, Caux_dist_indiv_ecs, Qcirc_indiv, Qcirc_indiv_ecs, Ceclairage, carbone_bois;
             Cch_fioul = 0;
             Cch_RCU = 0;
             Cch_propane = 0;
@@ -1085,7 +1082,7 @@ namespace DPE.Core
             Cecs_RCU1 = 0;
             Cecs_gaz1 = 0;
             Cecs_charbon1 = 0;
-            sortie_adc_m2 = 0;
+            carbone_bois = 0;
             #endregion
 
             #region boucle sur les installations
@@ -1142,25 +1139,25 @@ namespace DPE.Core
                                         // The wood factor for CO2 is 0.03 per kWh for logs and
                                         // pellets and 0.024 for chips. It is summed straight into
                                         // the carbon total.
-                                        sortie_adc_m2 += installation_collection[i].generateur_collection[m].Cch1 * installation_collection[i].Rdim * 0.03;
+                                        carbone_bois += installation_collection[i].generateur_collection[m].Cch1 * installation_collection[i].Rdim * 0.03;
                                         Cch_bois_autres += installation_collection[i].generateur_collection[m].Cch1 * installation_collection[i].Rdim;
                                         sortie_bat.Installation_collection_sortie[i].Cch_bois += installation_collection[i].generateur_collection[m].Cch1;
                                         break;
                                     case E_type_combustible_bois.granulés_ou_briquettes:
                                         Cch_bois_granules_briquettes1 += installation_collection[i].generateur_collection[m].Cch1 * installation_collection[i].Rdim;
-                                        sortie_adc_m2 += installation_collection[i].generateur_collection[m].Cch1 * installation_collection[i].Rdim * 0.03;
+                                        carbone_bois += installation_collection[i].generateur_collection[m].Cch1 * installation_collection[i].Rdim * 0.03;
                                         Cch_bois_glp += installation_collection[i].generateur_collection[m].Cch1 * installation_collection[i].Rdim;
                                         sortie_bat.Installation_collection_sortie[i].Cch_bois += installation_collection[i].generateur_collection[m].Cch1;
                                         break;
                                     case E_type_combustible_bois.plaquettes_forestières:
                                         Cch_bois_plaquettes_forestieres1 += installation_collection[i].generateur_collection[m].Cch1 * installation_collection[i].Rdim;
-                                        sortie_adc_m2 += installation_collection[i].generateur_collection[m].Cch1 * installation_collection[i].Rdim * 0.024;
+                                        carbone_bois += installation_collection[i].generateur_collection[m].Cch1 * installation_collection[i].Rdim * 0.024;
                                         Cch_bois_autres += installation_collection[i].generateur_collection[m].Cch1 * installation_collection[i].Rdim;
                                         sortie_bat.Installation_collection_sortie[i].Cch_bois += installation_collection[i].generateur_collection[m].Cch1;
                                         break;
                                     case E_type_combustible_bois.plaquettes_industrie:
                                         Cch_bois_plaquettes_industrie1 += installation_collection[i].generateur_collection[m].Cch1 * installation_collection[i].Rdim;
-                                        sortie_adc_m2 += installation_collection[i].generateur_collection[m].Cch1 * installation_collection[i].Rdim * 0.024;
+                                        carbone_bois += installation_collection[i].generateur_collection[m].Cch1 * installation_collection[i].Rdim * 0.024;
                                         Cch_bois_autres += installation_collection[i].generateur_collection[m].Cch1 * installation_collection[i].Rdim;
                                         sortie_bat.Installation_collection_sortie[i].Cch_bois += installation_collection[i].generateur_collection[m].Cch1;
                                         break;
@@ -1361,22 +1358,22 @@ namespace DPE.Core
                             {
                                 case E_type_combustible_bois.bûches:
                                     Cecs_bois_buches1 += installation_collection_ECS[i].generateur_collection[m].Cecs1 * installation_collection_ECS[i].Rdim;
-                                    sortie_adc_m2 += installation_collection_ECS[i].generateur_collection[m].Cecs1 * 0.03 * installation_collection_ECS[i].Rdim;
+                                    carbone_bois += installation_collection_ECS[i].generateur_collection[m].Cecs1 * 0.03 * installation_collection_ECS[i].Rdim;
                                     Cecs_bois_autres += installation_collection_ECS[i].generateur_collection[m].Cecs1 * installation_collection_ECS[i].Rdim;
                                     break;
                                 case E_type_combustible_bois.granulés_ou_briquettes:
                                     Cecs_bois_granules_briquettes1 += installation_collection_ECS[i].generateur_collection[m].Cecs1 * installation_collection_ECS[i].Rdim;
-                                    sortie_adc_m2 += installation_collection_ECS[i].generateur_collection[m].Cecs1 * 0.03 * installation_collection_ECS[i].Rdim;
+                                    carbone_bois += installation_collection_ECS[i].generateur_collection[m].Cecs1 * 0.03 * installation_collection_ECS[i].Rdim;
                                     Cecs_bois_glp += installation_collection_ECS[i].generateur_collection[m].Cecs1 * installation_collection_ECS[i].Rdim;
                                     break;
                                 case E_type_combustible_bois.plaquettes_forestières:
                                     Cecs_bois_plaquettes_forestieres1 += installation_collection_ECS[i].generateur_collection[m].Cecs1 * installation_collection_ECS[i].Rdim;
-                                    sortie_adc_m2 += installation_collection_ECS[i].generateur_collection[m].Cecs1 * 0.024 * installation_collection_ECS[i].Rdim;
+                                    carbone_bois += installation_collection_ECS[i].generateur_collection[m].Cecs1 * 0.024 * installation_collection_ECS[i].Rdim;
                                     Cecs_bois_autres += installation_collection_ECS[i].generateur_collection[m].Cecs1 * installation_collection_ECS[i].Rdim;
                                     break;
                                 case E_type_combustible_bois.plaquettes_industrie:
                                     Cecs_bois_plaquettes_industrie1 += installation_collection_ECS[i].generateur_collection[m].Cecs1 * installation_collection_ECS[i].Rdim;
-                                    sortie_adc_m2 += installation_collection_ECS[i].generateur_collection[m].Cecs1 * 0.024 * installation_collection_ECS[i].Rdim;
+                                    carbone_bois += installation_collection_ECS[i].generateur_collection[m].Cecs1 * 0.024 * installation_collection_ECS[i].Rdim;
                                     Cecs_bois_autres += installation_collection_ECS[i].generateur_collection[m].Cecs1 * installation_collection_ECS[i].Rdim;
                                     break;
                             }
@@ -1576,7 +1573,7 @@ namespace DPE.Core
             // Fuel factors are 0.324 for oil, 0.227 for gas, 0.272 for LPG and 0.385 for coal.
             // Heat network factors come from the input, with separate values for heating and
             // cooling.
-            carbone_total += sortie_adc_m2 + (Cch_fioul1 + Cecs_fioul1) * 0.324 + (Cch_gaz1 + Cecs_gaz1) * 0.227 + (Cch_propane1 + Cecs_propane1 + Cch_butane1 + Cecs_butane1) * 0.272 + (Cch_charbon1 + Cecs_charbon1) * 0.385 + (Cch_RCU1 + Cecs_RCU1) * entree_bat.contenu_CO2_RCU_ch + Cfr_rcu1 * entree_bat.contenu_CO2_RCU_fr;
+            carbone_total += carbone_bois + (Cch_fioul1 + Cecs_fioul1) * 0.324 + (Cch_gaz1 + Cecs_gaz1) * 0.227 + (Cch_propane1 + Cecs_propane1 + Cch_butane1 + Cecs_butane1) * 0.272 + (Cch_charbon1 + Cecs_charbon1) * 0.385 + (Cch_RCU1 + Cecs_RCU1) * entree_bat.contenu_CO2_RCU_ch + Cfr_rcu1 * entree_bat.contenu_CO2_RCU_fr;
             // Dividing by the surface gives emissions per m². The output is rounded to 2 decimals.
             carbone_total /= entree_bat.SH;
             #endregion
@@ -2054,7 +2051,6 @@ namespace DPE.Core
                 installation_collection_ECS[i].generateur_collection[0].Cecs1 += installation_collection_ECS[i].generateur_collection[0].Cecs1_mensuel[(int)mois] / 1000;
                 Cecs1_mensuel[(int)mois] += (installation_collection_ECS[i].generateur_collection[0].Cecs1_mensuel[(int)mois]) * installation_collection_ECS[i].Rdim;
                 Cecs1 += Cecs1_mensuel[(int)mois] / 1000;
-                Cecs1_mensuel[(int)mois] = Cecs1_mensuel[(int)mois];
                 // Solar production uses the same need share and Iecs1 as consumption, but takes
                 // the solar fraction instead of its complement.
                 installation_collection_ECS[i].Prodecs_solaire1 += Becs1_mensuel[(int)mois] * installation_collection_ECS[i].Ratio * installation_collection_ECS[i].Fecs1 * installation_collection_ECS[i].generateur_collection[0].Iecs1 / installation_collection_ECS[i].Rdim;
