@@ -111,7 +111,7 @@ namespace DPE.Core
             {
                 Bch1_mens[(Int32)mois] = Bch1_mensuel[(Int32)mois] * S_ratio / Rdim;
                 // The monthly needs are divided by 1000, but the annual Bch1 is not, so the two
-                // are not in the same unit. Only the installation-9 layout uses the monthly
+                // are not in the same unit. Only the installation-10 layout uses the monthly
                 // values.
                 Bch1_mens[(Int32)mois] = Bch1_mens[(Int32)mois] / 1000;
             }
@@ -234,9 +234,7 @@ namespace DPE.Core
 
             // Fch1 is reset here so that layouts with no solar share leave it at 0.
             Fch1 = 0;
-            // Dispatches by the id of the installation layout. The method names do not follow the
-            // id numbers: installation_6 and installation_7 through installation_11 map to
-            // differently numbered methods.
+            // Dispatches by the id of the installation layout.
             switch (entree_installation.id)
             {
                 case id_installation.installation_1:
@@ -260,27 +258,27 @@ namespace DPE.Core
                     return;
 
                 case id_installation.installation_7:
-                    Calcul_Cch_installation_6(Bch1, _Fch);
+                    Calcul_Cch_installation_7(Bch1, _Fch);
                     return;
 
                 case id_installation.installation_8:
-                    Calcul_Cch_installation_7(Bch1);
-                    return;
-
-                case id_installation.installation_9:
                     Calcul_Cch_installation_8(Bch1);
                     return;
 
+                case id_installation.installation_9:
+                    Calcul_Cch_installation_9(Bch1);
+                    return;
+
                 case id_installation.installation_10:
-                    Calcul_Cch_installation_9(Bch1, Bch1_mens, T_base,zone_climatique);
+                    Calcul_Cch_installation_10(Bch1, Bch1_mens, T_base,zone_climatique);
                     return;
 
                 case id_installation.installation_11:
-                    Calcul_Cch_installation_10(Bch1);
+                    Calcul_Cch_installation_11(Bch1);
                     return;
 
                 case id_installation.installation_6:
-                    Calcul_Cch_installation_11(Bch1);
+                    Calcul_Cch_installation_6(Bch1);
                     return;
             }
             // Reached only when the id matches none of the cases above.
@@ -544,9 +542,9 @@ namespace DPE.Core
             Rat_nrj_fourni = 0.675;
         }
         /// <summary>
-        /// Calcul du Cch pour l'installation 6
+        /// Calcul du Cch pour l'installation 7
         /// </summary>
-        private void Calcul_Cch_installation_6(double Bch1, double _Fch)
+        private void Calcul_Cch_installation_7(double Bch1, double _Fch)
         {
             // Fch input works as in the installation-2 layout: 0 means use _Fch, and any other
             // value must be in [0, 1].
@@ -592,9 +590,9 @@ namespace DPE.Core
             generateur_collection[1].C_circulateur(generateur_collection[1].Part_Efchauf * Bch1 * 0.25 * (1 - Fch1));
         }
         /// <summary>
-        /// Calcul du Cch pour l'installation 7
+        /// Calcul du Cch pour l'installation 8
         /// </summary>
-        private void Calcul_Cch_installation_7(double Bch1)
+        private void Calcul_Cch_installation_8(double Bch1)
         {
             // Every emitter is split 0.8 to generator 0 and 0.2 to generator 1, so Rat_nrj_fourni
             // stays at 1.
@@ -613,9 +611,9 @@ namespace DPE.Core
             generateur_collection[1].C_circulateur(generateur_collection[1].Part_Efchauf * 0.2 * Bch1);
         }
         /// <summary>
-        /// Calcul du Cch pour l'installation 8
+        /// Calcul du Cch pour l'installation 9
         /// </summary>
-        private void Calcul_Cch_installation_8(double Bch1)
+        private void Calcul_Cch_installation_9(double Bch1)
         {
             // Non-backup emitters are split 0.8 / 0.2 between generators 0 and 1 within their 0.75
             // share. Backup emitters give 0.25 to generator 2. The generators sized here supply
@@ -644,9 +642,9 @@ namespace DPE.Core
             Rat_nrj_fourni = 0.8 * 0.75;
         }
         /// <summary>
-        /// Calcul du Cch pour l'installation 9
+        /// Calcul du Cch pour l'installation 10
         /// </summary>
-        private void Calcul_Cch_installation_9(double Bch1, double[] Bch1_mens, double T_base, E_zone_climatique zone_climatique)
+        private void Calcul_Cch_installation_10(double Bch1, double[] Bch1_mens, double T_base, E_zone_climatique zone_climatique)
         {
             double DH_bijo;
             double[] P_Te, Rest_hors_PAC1;
@@ -754,9 +752,9 @@ namespace DPE.Core
         }
 
         /// <summary>
-        /// Calcul du Cch pour l'installation 10
+        /// Calcul du Cch pour l'installation 11
         /// </summary>
-        private void Calcul_Cch_installation_10(double Bch1)
+        private void Calcul_Cch_installation_11(double Bch1)
         {
             // Only generator 0 is used. It takes 0.6 of the need, weighted by
             // INT1_bijonction_base, and the remaining 0.4 goes to Cch_appoint_elec, weighted by
@@ -777,9 +775,9 @@ namespace DPE.Core
             Rat_nrj_fourni = 0.6;
         }
         /// <summary>
-        /// Calcul du Cch pour l'installation 11
+        /// Calcul du Cch pour l'installation 6
         /// </summary>
-        private void Calcul_Cch_installation_11(double Bch1)
+        private void Calcul_Cch_installation_6(double Bch1)
         {
             // Every emitter is split 0.75 to generator 0 and 0.25 to generator 1. Both are counted
             // as generator supply, so Rat_nrj_fourni is 1.
