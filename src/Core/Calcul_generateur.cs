@@ -70,7 +70,7 @@ namespace DPE.Core
         internal double[] CTchx_dim;
         internal double Qpx15;
         internal double[] PCSI = new double[9];
-        internal double Prel; //Perte en 1Pcs d'un accumulateur gaz.
+        internal double Prel; //Part du générateur dans la puissance cumulée des deux générateurs dépendants.
         internal double Pn_limit; //Puissance limite d'une chaudière bois.
         internal double Rg1;
         internal double Pcirc1;
@@ -199,30 +199,30 @@ namespace DPE.Core
 
             // Ratio between higher and lower heating value, indexed by the energy type value;
             // index 0 stays zero, so an unset energy yields Rg1 of zero or infinite PCS values.
-            PCSI[4] = 1.08; //Gaz
-            PCSI[7] = 1.00; //GPL
-            PCSI[1] = 1.00; //Gaz
-            PCSI[3] = 1.07; //Charbon
-            PCSI[2] = 1.11; //Fioul
-            PCSI[6] = 1.09; //Propane
-            PCSI[8] = 1.09; //Butane
-            PCSI[5] = 1.00; //Electricité
+            PCSI[(int)energie_generateur.bois] = 1.08;
+            PCSI[(int)energie_generateur.charbon] = 1.00;
+            PCSI[(int)energie_generateur.electricité] = 1.00;
+            PCSI[(int)energie_generateur.fioul] = 1.07;
+            PCSI[(int)energie_generateur.gaz] = 1.11;
+            PCSI[(int)energie_generateur.propane] = 1.09;
+            PCSI[(int)energie_generateur.butane] = 1.09;
+            PCSI[(int)energie_generateur.RCU] = 1.00;
             
-            Rg_defaut[0] = 0;
-            Rg_defaut[1] = -1;
-            Rg_defaut[4] = -1;
-            Rg_defaut[8] = 0.97;
-            Rg_defaut[2] = -1;
-            Rg_defaut[7] = 1;
-            Rg_defaut[6] = 0.97;
-            Rg_defaut[3] = -1;
-            Rg_defaut[9] = 0;
-            Rg_defaut[5] = -1;
-            Rg_defaut[11] = 0;
-            Rg_defaut[12] = 0;
-            Rg_defaut[13] = 0.72;
-            Rg_defaut[14] = -1;
-            Rg_defaut[15] = -1;
+            Rg_defaut[(int)E_type_generateur.Sans_objet] = 0;
+            Rg_defaut[(int)E_type_generateur.chaudière] = -1;
+            Rg_defaut[(int)E_type_generateur.chaudière_bois] = -1;
+            Rg_defaut[(int)E_type_generateur.chaudière_electrique] = 0.97;
+            Rg_defaut[(int)E_type_generateur.générateur_air_chaud_standard] = -1;
+            Rg_defaut[(int)E_type_generateur.EJ_direct] = 1;
+            Rg_defaut[(int)E_type_generateur.reseau_chaleur] = 0.97;
+            Rg_defaut[(int)E_type_generateur.radiateurs_gaz] = -1;
+            Rg_defaut[(int)E_type_generateur.PAC] = 0;
+            Rg_defaut[(int)E_type_generateur.hybride] = -1;
+            Rg_defaut[(int)E_type_generateur.cuisinières_foyerfermé_poele_buche_insert] = 0;
+            Rg_defaut[(int)E_type_generateur.poêle_granulés] = 0;
+            Rg_defaut[(int)E_type_generateur.poele_fioul_GPL] = 0.72;
+            Rg_defaut[(int)E_type_generateur.accumulateur_gaz] = -1;
+            Rg_defaut[(int)E_type_generateur.chauffe_eau_gaz] = -1;
 
             // The default weights over the 10 load classes sum to 1.0.
             coeff_pondx[5] = 0.1;
@@ -614,9 +614,7 @@ namespace DPE.Core
 
                 // The standby power is kept only when a pilot flame is declared; every other
                 // answer drops it to zero before the PCS conversion.
-                if (entree_generateur.Is_veilleuse == DPE_Oui_Non.oui)
-                    Pveil1 = Pveil1;
-                else
+                if (entree_generateur.Is_veilleuse != DPE_Oui_Non.oui)
                     Pveil1 = 0;
 
                 _Pveil1 = Pveil1 * PCSI[(int)entree_generateur.energie];
