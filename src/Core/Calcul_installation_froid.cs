@@ -26,7 +26,7 @@ namespace DPE.Core
             tab_SEER[1, 0] = 3.25;  //Zone froide
             tab_SEER[1, 1] = 5.7;   // 2008 à 2014
             tab_SEER[1, 2] = 7.5;   // 2015
-            int annee_;
+            int annee_indice;
             EER = 0;
 
             // Energy types other than electricity and district cooling leave EER at 0 and SEER
@@ -35,15 +35,15 @@ namespace DPE.Core
             {
                 if (entree_installation_froid.annee < 2008)
                 {
-                    annee_ = 0;
+                    annee_indice = 0;
                 }
                 else if (entree_installation_froid.annee < 2015)
                 {
-                    annee_ = 1;
+                    annee_indice = 1;
                 }
                 else
                 {
-                    annee_ = 2;
+                    annee_indice = 2;
                 }
                 if (entree_installation_froid.Is_SEER_connu == DPE_Oui_Non.oui)
                 {
@@ -53,9 +53,8 @@ namespace DPE.Core
                 else
                 {
                     int zone;
-                    // Zone enum values below 8 use the hot-zone row, and all others the cold-zone
-                    // row.
-                    if ((int)zone_climatique < 8)
+                    // Zones before H3 use the hot-zone row, and all others the cold-zone row.
+                    if (zone_climatique < E_zone_climatique.H3)
                     {
                         zone = 0;
                     }
@@ -63,10 +62,10 @@ namespace DPE.Core
                     {
                         zone = 1;
                     }
-                    SEER = tab_SEER[zone, annee_];
+                    SEER = tab_SEER[zone, annee_indice];
                     // Before 2008 EER equals SEER; later systems take 95 % of it, for example 6.5
                     // → 6.175.
-                    if (annee_ == 0)
+                    if (annee_indice == 0)
                         EER = SEER;
                     else
                         EER = 0.95 * SEER;

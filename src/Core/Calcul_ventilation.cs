@@ -219,13 +219,13 @@ namespace DPE.Core
         }
         /// <summary>
         /// Returns 0 for natural ventilation. An entered non-zero P_vent takes precedence over
-        /// table values; index1 selects installations made after 2012.
+        /// table values; annee_indice selects installations made after 2012.
         /// </summary>
         internal double Calcul_Paux(E_type_logement type_log, double SH)
         {
-            int index1=0;
+            int annee_indice=0;
             if (entree_ventilation.annee_installation > 2012)
-                index1 = 1;
+                annee_indice = 1;
             double Paux_vent = 0;
             if (entree_ventilation.type_VMC != E_type_VMC.Naturelle)           //Idem WC ou SdB (naturel à ce propos mais c'est plus à cette règle à laquelle se rapporte naturel).
             {
@@ -235,9 +235,9 @@ namespace DPE.Core
                         Paux_vent = entree_ventilation.P_vent;
                     else
                         if (type_log == E_type_logement.maison_individuelle)
-                            Paux_vent = tab_Pmoy_aux[1, (int)entree_ventilation.type_VMC, index1];
+                            Paux_vent = tab_Pmoy_aux[1, (int)entree_ventilation.type_VMC, annee_indice];
                         else
-                            Paux_vent = tab_Pmoy_aux[0, (int)entree_ventilation.type_VMC, index1] * tab_ventil_conv[(int)entree_ventilation.type_vent, 0] * SH;
+                            Paux_vent = tab_Pmoy_aux[0, (int)entree_ventilation.type_VMC, annee_indice] * tab_ventil_conv[(int)entree_ventilation.type_vent, 0] * SH;
 
                 }
                 else    // VMC hybride, voir page 154 TH-BCE
